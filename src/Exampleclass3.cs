@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class Exampleclass3 : MonoBehaviour {
+	Ray ray;
+	RaycastHit hit;
+	
+	// Update is called once per frame
+	void Update () {
+		// The ray starts one unit above the pivot; a "bond"-tagged hit within 2 units jumps it 150
+		// units along x.
+		if (Physics.Raycast (transform.position - new Vector3(0,-1,0), transform.forward, out hit, 2)) {
+			if(hit.collider.tag == "bond")
+			{
+				transform.position = new Vector3(transform.position.x + 150, transform.position.y, transform.position.z);
+			}
+			Debug.DrawLine(transform.position - new Vector3(0,-1,0),hit.point,Color.red);
+		}
+		
+	}
+	void OnAnimatorMove()
+    {
+        Animator animator = GetComponent<Animator>();
+        if (animator)
+        {
+            Vector3 newPosition = transform.localPosition;
+            // Assigns rather than subtracts, so x is set to one frame's step, e.g. speed 2 at
+            // 0.02s gives x = 0.2.
+            newPosition.x = animator.GetFloat("speed") * Time.deltaTime * Mathf.Abs(5.0f);
+            transform.localPosition = newPosition;
+        }
+    } 
+}
