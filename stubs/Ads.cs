@@ -1,4 +1,4 @@
-// Stand-in for the ad services (Google Mobile Ads and Unity Ads): only the members that AdsManager calls.
+// Stand-in for the ad services: only the members that AdsManager calls.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -10,9 +10,9 @@ namespace GoogleMobileAds.Api
 
 	public class AdSize { public static readonly AdSize Banner = new AdSize(); }
 
-	public enum AdPosition { Top, Bottom }
+	public enum AdPosition { Top }
 
-	// What BannerView and InterstitialAd share: a request for an empty ad unit id fails.
+	// A request for an empty ad unit id fails.
 	public class Ad
 	{
 		readonly string adUnitId;

@@ -13,7 +13,6 @@ namespace UnityEngine
 
 	public class GameObject : Object
 	{
-		// The objects of the loaded scenes.
 		public static readonly List<GameObject> all = new List<GameObject>();
 		public string name, tag = "Untagged";
 		public bool activeSelf { get; private set; } = true;
@@ -60,7 +59,7 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Component { }
 
-	// No parents, so localPosition is position.
+	// No parents: localPosition is position.
 	public class Transform : Component
 	{
 		public Vector3 position, localEulerAngles;
@@ -68,7 +67,7 @@ namespace UnityEngine
 		public Vector3 forward => TransformDirection(Vector3.forward);
 		public void Translate(float x, float y, float z) => position = position + TransformDirection(new Vector3(x, y, z));
 
-		// Rotates by localEulerAngles in degrees, in Unity's order: about z, then x, then y.
+		// Turns about z, then x, then y, as Unity does.
 		public Vector3 TransformDirection(Vector3 d)
 		{
 			Turn(ref d.x, ref d.y, localEulerAngles.z);
@@ -104,7 +103,7 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		// The nearest hit within maxDistance on an active object's BoxCollider; direction is a unit vector.
+		// The nearest active BoxCollider within maxDistance; direction is a unit vector.
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
 		{
 			hitInfo = new RaycastHit();
@@ -114,7 +113,7 @@ namespace UnityEngine
 				BoxCollider box = g.GetComponent<BoxCollider>();
 				if (!box || !g.activeSelf)
 					continue;
-				// Slab test; a zero direction component divides to infinities that keep or drop the box.
+				// Slab test; dividing by a zero component gives infinities that keep or drop the box.
 				float near = float.NegativeInfinity, far = maxDistance;
 				for (int k = 0; k < 3; k++)
 				{
@@ -123,7 +122,7 @@ namespace UnityEngine
 					near = Math.Max(near, Math.Min(t1, t2));
 					far = Math.Min(far, Math.Max(t1, t2));
 				}
-				// near < 0: the ray starts inside the box, which is not hit.
+				// A box that the ray starts in (near < 0) is not hit.
 				if (near >= 0 && near <= far && near < best)
 				{
 					best = near;
@@ -154,7 +153,6 @@ namespace UnityEngine
 		public void SetFloat(string name, float value) => floats[name] = value;
 	}
 
-	// Lines are not drawn, as in a built game.
 	public static class Debug
 	{
 		public static void Log(object message) => Console.WriteLine(message);
@@ -165,7 +163,6 @@ namespace UnityEngine
 	public static class Time { public static float deltaTime, timeScale = 1; }
 	public static class AudioListener { public static float volume = 1; }
 
-	// Kept in memory for the run; a missing key reads 0.
 	public static class PlayerPrefs
 	{
 		static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
