@@ -60,7 +60,6 @@ public class CarSelection : MonoBehaviour {
 	}
 
 	public void Select(){
-		// LoadTheLevel has an empty body, so these scene changes do nothing yet.
 		LoadTheLevel(SceneManager.GetActiveScene().buildIndex + 1);
 		HideAllCars();
 		
@@ -74,6 +73,7 @@ public class CarSelection : MonoBehaviour {
 	}
 
 	public void LoadTheLevel(int a){
+		SceneManager.LoadScene(a);
 	}
 
 	/// <summary>

@@ -59,7 +59,6 @@ public class CarSelection1 : MonoBehaviour {
 	}
 
 	public void Select(){
-		// LoadTheLevel has an empty body, so these scene changes do nothing yet.
 		LoadTheLevel(SceneManager.GetActiveScene().buildIndex + 1);
 		HideAllCars();		
 		
@@ -72,6 +71,7 @@ public class CarSelection1 : MonoBehaviour {
 	}
 
 	public void LoadTheLevel(int a){
+		SceneManager.LoadScene(a);
 	}
 
 	/// <summary>

@@ -23,9 +23,7 @@ public class Exampleclass3 : MonoBehaviour {
         if (animator)
         {
             Vector3 newPosition = transform.localPosition;
-            // Assigns rather than subtracts, so x is set to one frame's step, e.g. speed 2 at
-            // 0.02s gives x = 0.2.
-            newPosition.x = animator.GetFloat("speed") * Time.deltaTime * Mathf.Abs(5.0f);
+            newPosition.x -= animator.GetFloat("speed") * Time.deltaTime * Mathf.Abs(5.0f);
             transform.localPosition = newPosition;
         }
     } 

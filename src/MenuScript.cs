@@ -37,6 +37,7 @@ public class MenuScript : MonoBehaviour
 		SoundOFF.SetActive(false);
 		SoundON.SetActive(true);
 		AudioListener.volume = 1;
+		PlayerPrefs.SetInt("ToggleSounds", 1);
 	}
 
 	/// <summary>
@@ -47,7 +48,7 @@ public class MenuScript : MonoBehaviour
 		SoundOFF.SetActive(true);
 		SoundON.SetActive(false);
 		AudioListener.volume = 0;
-		
+		PlayerPrefs.SetInt("ToggleSounds", 0);
 	}
 
     public void StartMatch ()

@@ -33,7 +33,7 @@ public class GameTests
 	[Theory]
 	[InlineData("Picker", "Ch_value")]
 	[InlineData("Picker1", "Ch_value1")]
-	public void PickerShowsOneCarWrapsAndStoresTheIndex(string name, string key)
+	public void PickerShowsOneCarWrapsStoresTheIndexAndChangesScene(string name, string key)
 	{
 		dynamic picker = Find<MonoBehaviour>(name);
 		Transform[] cars = picker.cars;
@@ -51,6 +51,12 @@ public class GameTests
 		Assert.Same(mats[2], player.material);
 		go.SendMessage("Update");
 		Assert.Equal(2, PlayerPrefs.GetInt(key));
+		SceneManager.LoadScene(4);
+		go.SendMessage("Select");
+		Assert.Equal((2, 5), (PlayerPrefs.GetInt("SelectedCar"), SceneManager.GetActiveScene().buildIndex));
+		Assert.Empty(Shown(cars));
+		go.SendMessage("PreviousLevel");
+		Assert.Equal(4, SceneManager.GetActiveScene().buildIndex);
 		go.SendMessage("Next");
 		Assert.Equal(new[] { cars[0] }, Shown(cars));
 		Assert.Same(mats[0], player.material);
@@ -71,6 +77,7 @@ public class GameTests
 
 	[Theory]
 	[InlineData("Mover2")]
+	[InlineData("Mover3")]
 	public void MoverJumpsAtABondTaggedBoxAndMovesLeftWithTheAnimator(string name)
 	{
 		GameObject go = GameObject.Find(name);
@@ -85,7 +92,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void MenuStartsAudioAndBannerOpensPagesAndSwapsSound()
+	public void MenuStartsAudioAndBannerOpensPagesAndSwapsSoundForThePickers()
 	{
 		MenuScript menu = Find<MenuScript>("Menu");
 		Host.Send("Awake");
@@ -97,10 +104,17 @@ public class GameTests
 		menu.Exit();
 		Assert.Equal("BannerView shown: banner-unit\nOpenURL https://play.google.com/store/apps/details?id=com.example.game\n"
 			+ "OpenURL https://play.google.com/store/apps/developer?id=Example+Studio\nQuit\n", output.ToString());
+		GameObject picker = GameObject.Find("Picker");
+		PlayerPrefs.SetInt("ToggleSounds", 1);
 		menu.SoundOn();
 		Assert.Equal((true, false, 0f), (menu.SoundOFF.activeSelf, menu.SoundON.activeSelf, AudioListener.volume));
+		AudioListener.volume = 1;
+		picker.SendMessage("Awake");
+		Assert.Equal(0, AudioListener.volume);
 		menu.SoundOFfBtn();
 		Assert.Equal((false, true, 1f), (menu.SoundOFF.activeSelf, menu.SoundON.activeSelf, AudioListener.volume));
+		picker.SendMessage("Awake");
+		Assert.Equal(1, AudioListener.volume);
 	}
 
 	[Theory]
