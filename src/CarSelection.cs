@@ -20,7 +20,7 @@ public class CarSelection : MonoBehaviour {
 		Time.timeScale = 1;
 		// Marks that the picker has been reached at least once.
 		PlayerPrefs.SetInt("FirstTime",1);
-		ActiveCras(i);
+		ActiveCars(i);
 	}	
 
 	void Update () {
@@ -43,7 +43,7 @@ public class CarSelection : MonoBehaviour {
 		}
 		// Mat_P1 is indexed with the car index, so it needs at least as many entries as cars.
 		Obj_Player.GetComponent<SkinnedMeshRenderer>().material =Mat_P1[i];
-		ActiveCras(i);
+		ActiveCars(i);
 	}
 
 	public void Back(){
@@ -52,11 +52,11 @@ public class CarSelection : MonoBehaviour {
 			i = cars.Length - 1;
 		}
 		Obj_Player.GetComponent<SkinnedMeshRenderer>().material =Mat_P1[i];
-		ActiveCras(i);
+		ActiveCars(i);
 	}
 	
 	public void Ok(){		
-			ActiveCras(i);		
+			ActiveCars(i);		
 	}
 
 	public void Select(){
@@ -79,7 +79,7 @@ public class CarSelection : MonoBehaviour {
 	/// <summary>
 	/// Shows only car j and hides the rest; an index out of range hides every car.
 	/// </summary>
-	void ActiveCras(int j){
+	void ActiveCars(int j){
 		for(int a = 0; a < cars.Length; a++){
 			if(a == j){
 				cars[a].gameObject.SetActive(true);

@@ -19,7 +19,7 @@ public class CarSelection1 : MonoBehaviour {
 	void Start () {
 		Time.timeScale = 1;
 		PlayerPrefs.SetInt("FirstTime",1);
-		ActiveCras(i);
+		ActiveCars(i);
 	}	
 
 	void Update () {
@@ -42,7 +42,7 @@ public class CarSelection1 : MonoBehaviour {
 		}
 		// Mat_P1 is indexed with the car index, so it needs at least as many entries as cars.
 		Obj_Player.GetComponent<SkinnedMeshRenderer>().material =Mat_P1[i];
-		ActiveCras(i);
+		ActiveCars(i);
 	}
 
 	public void Back(){
@@ -51,11 +51,11 @@ public class CarSelection1 : MonoBehaviour {
 			i = cars.Length - 1;
 		}
 		Obj_Player.GetComponent<SkinnedMeshRenderer>().material =Mat_P1[i];
-		ActiveCras(i);
+		ActiveCars(i);
 	}
 	
 	public void Ok(){		
-		ActiveCras(i);		
+		ActiveCars(i);		
 	}
 
 	public void Select(){
@@ -77,7 +77,7 @@ public class CarSelection1 : MonoBehaviour {
 	/// <summary>
 	/// Shows only car j and hides the rest; an index out of range hides every car.
 	/// </summary>
-	void ActiveCras(int j){
+	void ActiveCars(int j){
 		for(int a = 0; a < cars.Length; a++){
 			if(a == j){
 				cars[a].gameObject.SetActive(true);
