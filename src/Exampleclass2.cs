@@ -23,8 +23,8 @@ public class Exampleclass2 : MonoBehaviour {
         if (animator)
         {
             Vector3 newPosition = transform.localPosition;
-            // Moves left at five times the animator speed per second; Mathf.Abs(5.0f) is just 5.
-            newPosition.x -= animator.GetFloat("speed") * Time.deltaTime * Mathf.Abs(5.0f);
+            // Moves left at five times the animator speed per second.
+            newPosition.x -= animator.GetFloat("speed") * Time.deltaTime * 5;
             transform.localPosition = newPosition;
         }
     } 

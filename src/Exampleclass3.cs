@@ -23,7 +23,7 @@ public class Exampleclass3 : MonoBehaviour {
         if (animator)
         {
             Vector3 newPosition = transform.localPosition;
-            newPosition.x -= animator.GetFloat("speed") * Time.deltaTime * Mathf.Abs(5.0f);
+            newPosition.x -= animator.GetFloat("speed") * Time.deltaTime * 5;
             transform.localPosition = newPosition;
         }
     } 

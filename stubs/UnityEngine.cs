@@ -98,7 +98,6 @@ namespace UnityEngine
 
 	public struct Ray { }
 	public struct Color { public float r, g, b, a; public static readonly Color red = new Color { r = 1, a = 1 }; }
-	public static class Mathf { public static float Abs(float f) => Math.Abs(f); }
 	public struct RaycastHit { public Collider collider; public Vector3 point; }
 
 	public static class Physics
